@@ -1,0 +1,42 @@
+namespace PrivoTor.Dtos
+{
+    /// <summary>
+    /// Fail leaves Data as default(R), so check Success before reading Data.
+    /// </summary>
+    public class HandleResult<R>
+    {
+        /// <summary>
+        /// 成功
+        /// </summary>
+        public bool Success { get; set; }
+
+        /// <summary>
+        /// 消息
+        /// </summary>
+        public string Msg { get; set; }
+
+        /// <summary>
+        /// 数据
+        /// </summary>
+        public R Data { get; set; }
+
+        public static HandleResult<R> Successful(string msg, R data)
+        {
+            return new HandleResult<R>
+            {
+                Success = true,
+                Msg = msg,
+                Data = data,
+            };
+        }
+
+        public static HandleResult<R> Fail(string msg)
+        {
+            return new HandleResult<R>
+            {
+                Success = false,
+                Msg = msg,
+            };
+        }
+    }
+}
