@@ -1,4 +1,5 @@
 using IWshRuntimeLibrary;
+using PrivoTor.Commons;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -1,3 +1,5 @@
+using PrivoTor.Dtos;
+
 namespace ralvaVo
 {
     public class Result
@@ -147,5 +149,12 @@ namespace ralvaVo
                 this._IsBind = value;
             }
         }
+    }
+
+    /// <summary>
+    /// 登录商城的返回, Data.AuthorizeUrl 为商城地址
+    /// </summary>
+    public class LoginResult : ApiResult<AuthorizeDto>
+    {
     }
 }

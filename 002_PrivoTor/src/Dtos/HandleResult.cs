@@ -38,5 +38,13 @@ namespace PrivoTor.Dtos
                 Msg = msg,
             };
         }
+
+        /// <summary>
+        /// Status 1 is success; any other keeps only the server's Msg.
+        /// </summary>
+        public static HandleResult<R> From(ApiResult<R> result)
+        {
+            return result.Status == 1 ? Successful(result.Msg, result.Data) : Fail(result.Msg);
+        }
     }
 }
