@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using PrivoTor.Commons;
@@ -49,6 +50,7 @@ namespace Tests
             var user = Login().Data;
 
             Assert.Equal(1, form.HandleBind(user.UserSecret, user.SessionKey).Status);
+            Assert.Contains(MachineMark.sFingerPrintMainboard, File.ReadAllText(DataFile));
             Assert.Equal(1, form.Verification(user.UserSecret, user.SessionKey).Status);
             Assert.True(Login().Data.IsBind);
             Assert.Equal("已经绑定了", form.HandleBind(user.UserSecret, user.SessionKey).Msg);

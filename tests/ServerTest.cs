@@ -20,12 +20,12 @@ namespace Tests
 
         protected readonly Server Server;
 
-        private readonly string dataFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        protected readonly string DataFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
 
         protected ServerTest()
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "users.json"), dataFile);
-            Server = new Server(dataFile);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "users.json"), DataFile);
+            Server = new Server(DataFile);
             Server.Start();
             UserService.Current.SetUserStatus(null);
         }
@@ -33,7 +33,7 @@ namespace Tests
         public void Dispose()
         {
             Server.Stop();
-            File.Delete(dataFile);
+            File.Delete(DataFile);
             File.Delete(Server.ReportFile);
         }
     }
