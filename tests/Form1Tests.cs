@@ -25,6 +25,7 @@ namespace Tests
             var record = Application.StartupPath + "\\Record.dll";
             var userName = Guid.NewGuid().ToString("N");
             form.WriteIni("user", userName, "secret", record);
+            Assert.DoesNotContain("secret", File.ReadAllText(record));
 
             var started = new Form1();
 

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 
@@ -251,7 +252,14 @@ namespace ralvaVo
             buttonLoginFinal.Visible = false;
             username.Text = ReadIni("user", "username", System.Windows.Forms.Application.StartupPath + "\\Record.dll");
 
-            password.Text = ReadIni("user", "password", System.Windows.Forms.Application.StartupPath + "\\Record.dll");
+            //密码由 WriteIni 加密记录；无记录或旧版明文记录时留空
+            try
+            {
+                password.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(ReadIni("user", "password", System.Windows.Forms.Application.StartupPath + "\\Record.dll")), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+            }
 
             TaskCommon.CreateAsynTask(() =>
             {
@@ -355,7 +363,12 @@ namespace ralvaVo
                             }));
                         }
                     }));
-                });
+                }).ContinueWith(task => Invoke(new Action(() =>
+                {
+                    MessageBox.Show(task.Exception.InnerException.Message);
+                    button1.Text = "立即登录";
+                    button1.Enabled = true;
+                })), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
             }
             catch (Exception ee)
             {
@@ -378,7 +391,8 @@ namespace ralvaVo
         {
             long result = WritePrivateProfileString(Section, "username", value1, FilePath);
 
-            result = WritePrivateProfileString(Section, "password", value2, FilePath);
+            //密码用当前 Windows 用户的密钥加密后记录
+            result = WritePrivateProfileString(Section, "password", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value2), null, DataProtectionScope.CurrentUser)), FilePath);
 
             if (result == 0)
                 return false;
@@ -396,9 +410,9 @@ namespace ralvaVo
         /// <returns></returns>
         public static string ReadIni(string Section, string Key, string FilePath)
         {
-            int size = 255;
+            int size = 1024;
 
-            StringBuilder RetVal = new StringBuilder(255);
+            StringBuilder RetVal = new StringBuilder(size);
 
             GetPrivateProfileString(Section, Key, "ERROR...", RetVal, size, FilePath);
 
@@ -469,9 +483,10 @@ namespace ralvaVo
             try
             {
                 LoginResult lr = AuthorizeLogin(labelSessionKey.Text);
-                if (lr.Status == 1)
+                //只打开 http(s) 网址
+                if (lr.Status == 1 && Uri.TryCreate(lr.Data.AuthorizeUrl, UriKind.Absolute, out Uri shopUrl) && (shopUrl.Scheme == Uri.UriSchemeHttp || shopUrl.Scheme == Uri.UriSchemeHttps))
                 {
-                    System.Diagnostics.Process.Start(lr.Data.AuthorizeUrl);
+                    System.Diagnostics.Process.Start(shopUrl.AbsoluteUri);
 
                     Close();
                 }
@@ -568,17 +583,18 @@ namespace ralvaVo
             //写入POST数据
             byte[] data = Encoding.UTF8.GetBytes(paraUrlCoded);
             req.ContentLength = data.Length;
-            System.IO.Stream reqStream = req.GetRequestStream();
-            reqStream.Write(data, 0, data.Length);
-            reqStream.Close();
+            using (System.IO.Stream reqStream = req.GetRequestStream())
+            {
+                reqStream.Write(data, 0, data.Length);
+            }
 
             //获取响应返回
-            HttpWebResponse rsp = (HttpWebResponse)req.GetResponse();
-
+            using (HttpWebResponse rsp = (HttpWebResponse)req.GetResponse())
             //获取结果
-            var reader = new StreamReader(rsp.GetResponseStream(), Encoding.UTF8);
-            result = reader.ReadToEnd();
-            reader.Close();
+            using (var reader = new StreamReader(rsp.GetResponseStream(), Encoding.UTF8))
+            {
+                result = reader.ReadToEnd();
+            }
 
             return result;
         }
@@ -615,7 +631,7 @@ namespace ralvaVo
                 WshShell shell = (WshShell)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8")));
                 IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(shortcutPath);
                 shortcut.TargetPath = System.Windows.Forms.Application.StartupPath + "\\星辰商城登录器XP版.exe";
-                shortcut.WorkingDirectory = Environment.CurrentDirectory;
+                shortcut.WorkingDirectory = System.Windows.Forms.Application.StartupPath;
                 shortcut.WindowStyle = 1;
                 shortcut.Description = "星辰商城登录器XP版";
                 shortcut.IconLocation = System.Windows.Forms.Application.ExecutablePath;

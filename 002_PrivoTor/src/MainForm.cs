@@ -34,13 +34,14 @@ namespace PrivoTor
         private void buttonShop_Click(object sender, EventArgs e)
         {
             var result = Authorize();
-            if (result.Success)
+            // Only an http(s) address is opened.
+            if (result.Success && Uri.TryCreate(result.Data.AuthorizeUrl, UriKind.Absolute, out Uri shopUrl) && (shopUrl.Scheme == Uri.UriSchemeHttp || shopUrl.Scheme == Uri.UriSchemeHttps))
             {
-                Process.Start(result.Data.AuthorizeUrl);
+                Process.Start(shopUrl.AbsoluteUri);
             }
             else
             {
-                MessageBox.Show(result.Msg);
+                MessageBox.Show(result.Success ? "登录失败" : result.Msg);
             }
         }
     }

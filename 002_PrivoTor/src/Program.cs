@@ -98,9 +98,8 @@ namespace PrivoTor
                 // running executable, while the icon comes from the running executable.
                 shortcut.TargetPath = Application.StartupPath + "\\远航商城登录器.exe";
 
-                // This is the current directory at run time, which can differ from the startup
-                // folder.
-                shortcut.WorkingDirectory = Environment.CurrentDirectory;
+                // The startup folder, whatever the current directory at run time.
+                shortcut.WorkingDirectory = Application.StartupPath;
 
                 // 1 is the normal window style.
                 shortcut.WindowStyle = 1;
