@@ -9,5 +9,5 @@ server=stubs/ShopLoginServer/bin/Debug/net48
 mono $server/ShopLoginServer.exe $server/users.json &
 trap "kill $!" EXIT
 export MONO_IOMAP=all http_proxy=http://127.0.0.1:8765
-program=$(echo 00?_$1/bin/Debug/net48/$1.exe)
+program=$1/bin/Debug/net48/$1.exe
 if [ -n "$DISPLAY" ]; then mono $program; else xvfb-run -a mono $program; fi

@@ -1,6 +1,6 @@
 /* Stand-in for kernel32's ini calls, which Mono on Linux lacks: WritePrivateProfileString and
    GetPrivateProfileString read and write "[section]" and "key=value" lines of a text file.
-   Built as libkernel32.so by 001_ralvaVo's build; a '\' in a path counts as '/'. */
+   Built as libkernel32.so by ralvaVo's build; a '\' in a path counts as '/'. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
