@@ -41,8 +41,8 @@ namespace ralvaVo
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.username = new System.Windows.Forms.TextBox();
             this.password = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.buttonLogin = new System.Windows.Forms.Button();
+            this.buttonBind = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.labelUserName = new System.Windows.Forms.Label();
@@ -74,28 +74,28 @@ namespace ralvaVo
 
 
             // 
-            // button1
+            // buttonLogin
             // 
-            this.button1.Location = new System.Drawing.Point(143, 155);
-            this.button1.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(80, 25);
-            this.button1.TabIndex = 2;
-            this.button1.Text = "立即登录";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.buttonLogin.Location = new System.Drawing.Point(143, 155);
+            this.buttonLogin.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
+            this.buttonLogin.Name = "buttonLogin";
+            this.buttonLogin.Size = new System.Drawing.Size(80, 25);
+            this.buttonLogin.TabIndex = 2;
+            this.buttonLogin.Text = "立即登录";
+            this.buttonLogin.UseVisualStyleBackColor = true;
+            this.buttonLogin.Click += new System.EventHandler(this.buttonLogin_Click);
 
             // 
-            // button2
+            // buttonBind
             // 
-            this.button2.Location = new System.Drawing.Point(143, 155);
-            this.button2.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(80, 25);
-            this.button2.TabIndex = 3;
-            this.button2.Text = "绑定电脑";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.buttonBind.Location = new System.Drawing.Point(143, 155);
+            this.buttonBind.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
+            this.buttonBind.Name = "buttonBind";
+            this.buttonBind.Size = new System.Drawing.Size(80, 25);
+            this.buttonBind.TabIndex = 3;
+            this.buttonBind.Text = "绑定电脑";
+            this.buttonBind.UseVisualStyleBackColor = true;
+            this.buttonBind.Click += new System.EventHandler(this.buttonBind_Click);
             // 
             // label1
             // 
@@ -213,8 +213,8 @@ namespace ralvaVo
             this.Controls.Add(this.labelUserName);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.buttonBind);
+            this.Controls.Add(this.buttonLogin);
             this.Controls.Add(this.password);
             this.Controls.Add(this.username);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -231,8 +231,8 @@ namespace ralvaVo
         private System.ComponentModel.IContainer components = null;
         private TextBox username;
         private TextBox password;
-        private Button button1;
-        private Button button2;
+        private Button buttonLogin;
+        private Button buttonBind;
         private Label label1;
         private Label label2;
         private Label labelUserName;
@@ -248,7 +248,7 @@ namespace ralvaVo
             this.InitializeComponent();
             label1.Visible = false;
             label2.Visible = false;
-            button2.Visible = false;
+            buttonBind.Visible = false;
             buttonLoginFinal.Visible = false;
             username.Text = ReadIni("user", "username", System.Windows.Forms.Application.StartupPath + "\\Record.dll");
 
@@ -274,14 +274,14 @@ namespace ralvaVo
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonLogin_Click(object sender, EventArgs e)
         {
 
             try
             {
-                button1.Text = "登录中...";
-                button1.Enabled = false;
-                string strURL = "http://www.shop-login.example/Authorize/Login";
+                buttonLogin.Text = "登录中...";
+                buttonLogin.Enabled = false;
+                string strURL = url + "/Authorize/Login";
                 //登录传参
                 string userName = username.Text;
                 string passWord = password.Text;
@@ -292,26 +292,26 @@ namespace ralvaVo
                     //登录请求
                     string result = Post(strURL, paraUrlCoded);
 
-                    Result result1 = Newtonsoft.Json.JsonConvert.DeserializeObject<Result>(result);
+                    Result loginResult = Newtonsoft.Json.JsonConvert.DeserializeObject<Result>(result);
 
                     Invoke(new Action(() =>
                     {
-                        if (result1.Status == 1)
+                        if (loginResult.Status == 1)
 
                         {
-                            string userSecret = result1.Data.UserSecret;
+                            string userSecret = loginResult.Data.UserSecret;
 
                             labelUserSecret.Text = userSecret;
 
-                            string sessionKey = result1.Data.SessionKey;
+                            string sessionKey = loginResult.Data.SessionKey;
 
                             labelSessionKey.Text = sessionKey;
 
 
-                            if (result1.Data.IsBind == true)
+                            if (loginResult.Data.IsBind == true)
                             {
-                                Result result2 = Verification(userSecret, sessionKey);
-                                if (result2.Status == 1)
+                                Result verifyResult = Verification(userSecret, sessionKey);
+                                if (verifyResult.Status == 1)
                                 {
 
                                     //显示
@@ -321,19 +321,19 @@ namespace ralvaVo
                                     this.labelMM.Visible = false;
                                     this.label1.Visible = true;
                                     this.label2.Visible = true;
-                                    labelUserName.Text = result1.Data.NikeName;
-                                    phone.Text = result1.Data.Mobile;
-                                    this.button1.Visible = false;
-                                    button2.Visible = false;
+                                    labelUserName.Text = loginResult.Data.NikeName;
+                                    phone.Text = loginResult.Data.Mobile;
+                                    this.buttonLogin.Visible = false;
+                                    buttonBind.Visible = false;
                                     buttonLoginFinal.Visible = true;
                                     //记录账号和密码
-                                    WriteIni("user", username.Text.ToString(), password.Text.ToString(), System.Windows.Forms.Application.StartupPath + "\\Record.dll");
+                                    WriteIni("user", username.Text, password.Text, System.Windows.Forms.Application.StartupPath + "\\Record.dll");
                                 }
                                 else
                                 {
-                                    MessageBox.Show(result2.Msg);
-                                    button1.Text = "立即登录";
-                                    button1.Enabled = true;
+                                    MessageBox.Show(verifyResult.Msg);
+                                    buttonLogin.Text = "立即登录";
+                                    buttonLogin.Enabled = true;
                                 }
                             }
                             else
@@ -343,31 +343,31 @@ namespace ralvaVo
                                 this.password.Visible = false;
                                 this.labelZH.Visible = false;
                                 this.labelMM.Visible = false;
-                                labelUserName.Text = result1.Data.NikeName;
-                                phone.Text = result1.Data.Mobile;
-                                this.button1.Visible = false;
+                                labelUserName.Text = loginResult.Data.NikeName;
+                                phone.Text = loginResult.Data.Mobile;
+                                this.buttonLogin.Visible = false;
                                 this.label1.Visible = true;
                                 this.label2.Visible = true;
-                                button2.Visible = true;
+                                buttonBind.Visible = true;
                                 //记录账号和密码
-                                WriteIni("user", username.Text.ToString(), password.Text.ToString(), System.Windows.Forms.Application.StartupPath + "\\Record.dll");
-                                MessageBox.Show(result1.Msg);
+                                WriteIni("user", username.Text, password.Text, System.Windows.Forms.Application.StartupPath + "\\Record.dll");
+                                MessageBox.Show(loginResult.Msg);
                             }
                         }
                         else {
-                            MessageBox.Show(result1.Msg);
-                            button1.Invoke(new Action(() =>
+                            MessageBox.Show(loginResult.Msg);
+                            buttonLogin.Invoke(new Action(() =>
                             {
-                                button1.Text = "立即登录";
-                                button1.Enabled = true;
+                                buttonLogin.Text = "立即登录";
+                                buttonLogin.Enabled = true;
                             }));
                         }
                     }));
                 }).ContinueWith(task => Invoke(new Action(() =>
                 {
                     MessageBox.Show(task.Exception.InnerException.Message);
-                    button1.Text = "立即登录";
-                    button1.Enabled = true;
+                    buttonLogin.Text = "立即登录";
+                    buttonLogin.Enabled = true;
                 })), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
             }
             catch (Exception ee)
@@ -429,17 +429,17 @@ namespace ralvaVo
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonBind_Click(object sender, EventArgs e)
         {
             if (labelbind.Text != "1")
             {
                 DialogResult dialog = System.Windows.Forms.MessageBox.Show("您确认绑定该电脑吗？绑定后无法自行撤销", "绑定提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
                 if (dialog == DialogResult.OK)
                 {
-                    button2.Invoke(new Action(() =>
+                    buttonBind.Invoke(new Action(() =>
                     {
-                        button2.Text = "绑定中";
-                        button2.Enabled = false;
+                        buttonBind.Text = "绑定中";
+                        buttonBind.Enabled = false;
                     }));
 
                     try
@@ -448,26 +448,26 @@ namespace ralvaVo
 
                         if (res.Status == 1)
                         {
-                            button2.Visible = false;
+                            buttonBind.Visible = false;
                             buttonLoginFinal.Visible = true;
                             MessageBox.Show("绑定成功");
                         }
                         else {
                             MessageBox.Show("绑定失败");
-                            button2.Text = "绑定电脑";
-                            button2.Enabled = true;
+                            buttonBind.Text = "绑定电脑";
+                            buttonBind.Enabled = true;
                         }
                     }
                     catch (Exception ex) {
                         MessageBox.Show("绑定失败"+ ex.Message);
-                        button2.Text = "绑定电脑";
-                        button2.Enabled = true;
+                        buttonBind.Text = "绑定电脑";
+                        buttonBind.Enabled = true;
                     }
 
                 }
             }
             else {
-                button2.Visible = false;
+                buttonBind.Visible = false;
                 buttonLoginFinal.Visible = true;
                 MessageBox.Show("已经绑定了");
             }
