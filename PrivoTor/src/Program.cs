@@ -24,11 +24,11 @@ namespace PrivoTor
             });
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // The mutex is named after the process name and owned from creation; s1 is false when
+            // The mutex is named after the process name and owned from creation; createdNew is false when
             // another process of the same name already holds it. A renamed executable gets a
             // different name and is not blocked.
-            Mutex mutex = new Mutex(true, Process.GetCurrentProcess().ProcessName, out bool s1);
-            if (!s1)
+            Mutex mutex = new Mutex(true, Process.GetCurrentProcess().ProcessName, out bool createdNew);
+            if (!createdNew)
             {
                 MessageBox.Show("本程序已经在运行了，请不要重复运行！");
                 Environment.Exit(1);
